@@ -153,10 +153,10 @@ public class ball_script : MonoBehaviour {
 	
 	public void button_1()                                                      // -3.2f, 3.2f
 	{							
-		// A throw is allowed only when nothing else is happening. giroscope.cat_active and
-		// cat_script.escape must be false, the ball must not be flying, and the return must be
-		// finished. Otherwise the tap is silently ignored.
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		// A throw is allowed only when nothing else is happening. giroscope.cat_active must be
+		// true (no animal is out), cat_script.escape must be false, the ball must not be flying,
+		// and the return must be finished. Otherwise the tap is silently ignored.
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			// There must be at least one ball of the selected type in stock. With zero stock, the
 			// "none" clip plays and nothing is spent.
@@ -189,7 +189,7 @@ public class ball_script : MonoBehaviour {
 	public void button_2()                                                      // 0f, 3.2f
 	{
 
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
@@ -218,7 +218,7 @@ public class ball_script : MonoBehaviour {
 		
 	public void button_3()                                                       // 3.2f, 3.2f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -245,7 +245,7 @@ public class ball_script : MonoBehaviour {
 		
 	public void button_4()                                                      // -3.2f, 0.2f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -272,7 +272,7 @@ public class ball_script : MonoBehaviour {
 		
 	public void button_5()                                                       // 0f, 0.2f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -299,7 +299,7 @@ public class ball_script : MonoBehaviour {
 	
 	public void button_6()                                                       // 3.2f, 0.2f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -326,7 +326,7 @@ public class ball_script : MonoBehaviour {
 		
 	public void button_7()                                                      // -3.2f, -2.6f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -353,7 +353,7 @@ public class ball_script : MonoBehaviour {
 		
 	public void button_8()                                                       // 0f, -2.6f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{
@@ -381,7 +381,7 @@ public class ball_script : MonoBehaviour {
 	
 	public void button_9()                                                      // 3.2f, -2.6f
 	{
-		if (giroscope.cat_active == false && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
+		if (giroscope.cat_active == true && move_ball_miss == false && move_ball_hit == false && return_ball == false && return_ball_timer <= 0.1f && cat_script.escape == false)
 		{
 			if((ball_killer == true && giroscope.poketball_kill >= 1) || (ball_healer == true && giroscope.poketball_heal >= 1))
 			{

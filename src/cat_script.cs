@@ -267,6 +267,8 @@ public class cat_script : MonoBehaviour {
                 {
                     escape_end = true;
                     escape_random = true;
+                    giroscope.infected = giroscope.infected + bitten_infected;
+                    PlayerPrefs.SetFloat("infected", giroscope.infected);
                     escape = false;
                 }
             }
@@ -277,7 +279,6 @@ public class cat_script : MonoBehaviour {
                 {
                     escape_end = true;
                     escape_random = true;
-                    // Only the rightward escape adds infection to the player's total.
                     giroscope.infected = giroscope.infected + bitten_infected;
                     PlayerPrefs.SetFloat("infected", giroscope.infected);
                     escape = false;
@@ -381,7 +382,6 @@ public class cat_script : MonoBehaviour {
             if (ball_script.ball_killer && giroscope.poketball_kill >= 1)
             {
                 turn_time = 1; //переход в нападение раньше
-                agression = true;
 
                 //запуск музыки
                 if (battle_music.music_enable)
@@ -402,7 +402,6 @@ public class cat_script : MonoBehaviour {
             if (ball_script.ball_healer && giroscope.poketball_heal >=1)
             {
                 turn_time = 1; //переход в нападение раньше
-                agression = true;
 
                 //запуск музыки
                 if (battle_music.music_enable)
