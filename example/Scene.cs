@@ -35,6 +35,7 @@ public static class Scene {
 		};
 
 		GameObject menu = new GameObject("Menu");
+		menu.SetActive(false);
 		game.Menu = menu;
 		game.text_menu_name = Text("Menu title", menu);
 		game.text_menu_statistic = Text("Statistic", menu);
@@ -83,6 +84,7 @@ public static class Scene {
 		welcome.text_center = Text("Intro text", canvas);
 
 		GameObject panel = new GameObject("End panel");
+		panel.SetActive(false);
 		panel.AddComponent<Image>();
 		end_game end = panel.AddComponent<end_game>();
 		game.panel_end_game = panel;

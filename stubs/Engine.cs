@@ -66,7 +66,7 @@ namespace UnityEngine {
 		// The player's tap: runs the named method (a button's, or OnMouseDown) on the first running
 		// behaviour that has it. False when none has.
 		public static bool Tap(string method) {
-			MonoBehaviour target = Find<MonoBehaviour>().Find(b => Method(b, method) != null);
+			MonoBehaviour target = Find<MonoBehaviour>().Find(b => b.started && Method(b, method) != null);
 			if (target == null) return false;
 			Call(target, method);
 			EndFrame();

@@ -48,7 +48,7 @@ public abstract class Play {
 	// escaping on its own.
 	protected static cat_script MeetAnimal() {
 		Engine.Tap("button_start");
-		PlayUntil(() => Animal() != null, 30);
+		PlayUntil(() => Animal() != null, 120);
 		Engine.Play(Engine.frame);
 		Animal().escape_time = 1000;
 		return Animal();

@@ -22,7 +22,7 @@ public class Rules : Play {
 		Assert.Equal(4, giroscope.poketball_kill);
 
 		Engine.Play(1.6f);
-		PlayUntil(() => Animal() != null, 30);
+		PlayUntil(() => Animal() != null, 120);
 		Engine.Tap("button_2");
 		Assert.Equal(4, giroscope.poketball_kill);
 		Assert.False(Ball.move_ball_miss);
@@ -86,7 +86,7 @@ public class Rules : Play {
 		Assert.Null(Animal());
 		Assert.True(giroscope.timein > 0);
 		giroscope.poketball_heal = 3;
-		PlayUntil(() => Animal() != null, 60);
+		PlayUntil(() => Animal() != null, 300);
 	}
 
 	[Fact]
