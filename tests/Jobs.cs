@@ -60,7 +60,8 @@ public class Jobs : Play {
 			NewStart();
 			while (Animal() == null) {
 				Engine.Play(Engine.frame);
-				seen[Math.Max(0, Array.IndexOf(messages, Message))] |= Array.IndexOf(messages, Message) >= 0;
+				int shown = Array.IndexOf(messages, Message);
+				if (shown >= 0) seen[shown] = true;
 				wave |= Engine.Find<waveradar>().Count > 0;
 			}
 		}

@@ -35,7 +35,7 @@ public abstract class Play {
 	protected static string Message { get { return Game.text_now.text; } }
 
 	protected static cat_script Animal() {
-		return Engine.Find<cat_script>().Count > 0 ? Engine.Find<cat_script>()[0] : null;
+		return Engine.Find<cat_script>().Find(cat => true);
 	}
 
 	// Plays frame by frame until the condition holds, at most that many seconds.
