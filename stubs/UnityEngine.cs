@@ -327,7 +327,9 @@ namespace UnityEngine {
 			Save();
 		}
 
+		// The end screen calls this every frame once faded in; the file is written only when it changes.
 		public static void DeleteAll() {
+			if (Values.Count == 0) return;
 			Values.Clear();
 			Save();
 		}
