@@ -147,7 +147,9 @@ public class cat_script : MonoBehaviour {
             escape = true;
         }
         //вывод из агрессии и бегство у покеболов
-        if (giroscope.poketball_heal <= 0 && giroscope.poketball_kill <= 0)
+        // Like the checks above it waits for depth 5, and also for the last ball to land without
+        // killing the animal.
+        if (giroscope.poketball_heal <= 0 && giroscope.poketball_kill <= 0 && pos_z >= 5f && !hpchange && !mydeath)
         {
          escape = true;
         }

@@ -118,9 +118,10 @@ public class end_game : MonoBehaviour {
 
             if (back_minAlphaZ >= back_maxAlpha)
             {
-                // All saved progress, including the language choice, is erased when the screen
-                // finishes fading.
+                // All saved progress is erased when the screen finishes fading; the language choice
+                // (read above) is saved again.
                 PlayerPrefs.DeleteAll();
+                PlayerPrefs.SetFloat("language", language_nomber);
                 // Time stops so the fade and game stop; Time.deltaTime is then 0 and alphas stay
                 // where they are.
                 Time.timeScale = 0; //остановка времмени для показа кнопок выбора
@@ -184,6 +185,7 @@ public class end_game : MonoBehaviour {
             if (back_minAlphaZ >= back_maxAlpha)
             {
                 PlayerPrefs.DeleteAll();
+                PlayerPrefs.SetFloat("language", language_nomber);
                 Time.timeScale = 0; //остановка времмени для показа кнопок выбора
 
                 //появление кнопок

@@ -15,7 +15,10 @@ public class intro : MonoBehaviour {
 	public Text text_welcome, text_center;
 	
 	void Start () {
-		if (Application.systemLanguage == SystemLanguage.Russian) {
+		// The system language is only the default: a language already chosen and saved stays.
+		if (PlayerPrefs.HasKey("language")) {
+			language_nomber = PlayerPrefs.GetFloat("language");
+		}else if (Application.systemLanguage == SystemLanguage.Russian) {
 			language_nomber = 1.0f;
 			PlayerPrefs.SetFloat("language", 1.0f);
 		}else{

@@ -20,6 +20,7 @@ namespace UnityEngine {
 		// Builds the scene with the host's builder, which LoadLevel calls again.
 		public static void Load(Action builder) {
 			scene = builder;
+			objects.ForEach(Gone);
 			objects.Clear();
 			invokes.Clear();
 			destroyed.Clear();
@@ -50,6 +51,8 @@ namespace UnityEngine {
 					}
 				}
 				foreach (string method in new[] { "FixedUpdate", "Update", "OnGUI" }) {
+					// As in Unity, a time scale of 0 stops the fixed steps.
+					if (method == "FixedUpdate" && Time.timeScale == 0) continue;
 					foreach (MonoBehaviour b in Find<MonoBehaviour>()) {
 						if (b.started && Running(b)) Call(b, method);
 					}
@@ -122,10 +125,18 @@ namespace UnityEngine {
 				GameObject obj = destroyed[0];
 				destroyed.RemoveAt(0);
 				destroyed.AddRange(Children(obj));
-				objects.Remove(obj);
+				if (objects.Remove(obj)) Gone(obj);
 				invokes.RemoveAll(x => x.Item1.gameObject == obj);
 			}
 			if (loading) Load(scene);
+		}
+
+		// The object leaves the scene: its awoken behaviours get OnDestroy.
+		static void Gone(GameObject obj) {
+			foreach (Component component in obj.components) {
+				MonoBehaviour b = component as MonoBehaviour;
+				if (b != null && b.awoken) Call(b, "OnDestroy");
+			}
 		}
 
 		static bool Running(MonoBehaviour b) {

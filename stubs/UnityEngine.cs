@@ -166,6 +166,10 @@ namespace UnityEngine {
 		public void Play() {
 			isPlaying = true;
 		}
+
+		public void Stop() {
+			isPlaying = false;
+		}
 	}
 
 	public class Material : Object {

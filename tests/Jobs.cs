@@ -177,6 +177,8 @@ public class Jobs : Play {
 	public void Kill() {
 		cat_script cat = MeetAnimal();
 		float infected = giroscope.infected;
+		giroscope.poketball_kill = 3;
+		giroscope.poketball_heal = 0;
 		Throw();
 		Throw();
 		Throw();
@@ -338,6 +340,9 @@ public class Jobs : Play {
 		Assert.Equal(new float[] { 9, 9 }, new[] { giroscope.poketball_kill, giroscope.poketball_heal });
 		Engine.Tap("button_menu_language");
 		Assert.Equal(0, PlayerPrefs.GetFloat("language"));
+		Engine.Tap("button_menu_language");
+		NewStart();
+		Assert.Equal(1, PlayerPrefs.GetFloat("language"));
 	}
 
 	[Fact]
@@ -365,6 +370,7 @@ public class Jobs : Play {
 		Assert.True(end.final_buttons.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(PlayerPrefs.HasKey("intro"));
+		Assert.True(PlayerPrefs.HasKey("language"));
 
 		Engine.Tap("button_rate");
 		Assert.StartsWith("market://", Application.openedURL);

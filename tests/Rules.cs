@@ -67,6 +67,7 @@ public class Rules : Play {
 	public void IntroSpeaksRussianOnARussianSystem() {
 		string language = Environment.GetEnvironmentVariable("LANG");
 		Environment.SetEnvironmentVariable("LANG", "ru_RU.UTF-8");
+		PlayerPrefs.DeleteAll();
 		try {
 			NewStart();
 		} finally {
@@ -90,7 +91,7 @@ public class Rules : Play {
 	}
 
 	[Fact]
-	public void TheAnimalRunsOffLaterOnceHitAndAtOnceWhenThePlayerIsDeadOrOutOfBalls() {
+	public void TheAnimalRunsOffLaterOnceHitAndWhenThePlayerIsDeadOrOutOfBalls() {
 		cat_script cat = MeetAnimal();
 		float escape = cat.escape_time;
 		Engine.Tap("button_npc");
@@ -100,7 +101,9 @@ public class Rules : Play {
 		giroscope.poketball_kill = 0;
 		giroscope.poketball_heal = 0;
 		Engine.Play(Engine.frame);
-		Assert.True(cat_script.escape);
+		Assert.False(cat_script.escape);
+		PlayUntil(() => cat_script.escape, 3);
+		Assert.Equal(2, cat.HP);
 
 		PlayerPrefs.DeleteAll();
 		NewStart();
