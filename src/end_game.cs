@@ -21,13 +21,10 @@ public class end_game : MonoBehaviour {
     private float messdead_minAlpha;
     private float messend_minAlpha;
 
-    private float back_minAlphaZ;
-    private float back_minAlpha_zxc;
+    private float back_alpha;
     private float back_maxAlpha = 1;
-    private float messdead_minAlphaZ;
-    private float messdead_minAlpha_zxc;
-    private float messend_minAlphaZ;
-    private float messend_minAlpha_zxc;
+    private float messdead_alpha;
+    private float messend_alpha;
     private Color back_color;
     private Color messdead_color;
     private Color messend_color;
@@ -40,12 +37,9 @@ public class end_game : MonoBehaviour {
         final_buttons.SetActive(false);
         // All fade alphas start at the default 0, so the screen and messages begin fully
         // transparent.
-        back_minAlpha_zxc = back_minAlpha;
-        back_minAlphaZ = back_minAlpha;
-        messdead_minAlpha_zxc = messdead_minAlpha;
-        messdead_minAlphaZ = messdead_minAlpha;
-        messend_minAlpha_zxc = messend_minAlpha;
-        messend_minAlphaZ = messend_minAlpha;
+        back_alpha = back_minAlpha;
+        messdead_alpha = messdead_minAlpha;
+        messend_alpha = messend_minAlpha;
         back_color = GetComponent<Image>().color;
         messdead_color = message_you_dead.GetComponent<Text>().color;
         messend_color = message_end_game.GetComponent<Text>().color;
@@ -59,8 +53,7 @@ public class end_game : MonoBehaviour {
         {
             pocket_ball.SetActive(false);
             //появление экрана
-            back_minAlphaZ = back_minAlphaZ + 0.2f * Time.deltaTime;
-            back_minAlpha_zxc = back_minAlphaZ;
+            back_alpha = back_alpha + 0.2f * Time.deltaTime;
 
 
             //выбор языка
@@ -106,17 +99,15 @@ public class end_game : MonoBehaviour {
             }
 
             //появление текста 1
-             messdead_minAlphaZ = messdead_minAlphaZ + 0.7f * Time.deltaTime;
-             messdead_minAlpha_zxc = messdead_minAlphaZ;
+             messdead_alpha = messdead_alpha + 0.7f * Time.deltaTime;
             
-            if (back_minAlphaZ >= back_maxAlpha * 0.4f)
+            if (back_alpha >= back_maxAlpha * 0.4f)
             {
             //появление текста 2
-                    messend_minAlphaZ = messend_minAlphaZ + 0.5f * Time.deltaTime;
-                    messend_minAlpha_zxc = messend_minAlphaZ;
+                    messend_alpha = messend_alpha + 0.5f * Time.deltaTime;
             }
 
-            if (back_minAlphaZ >= back_maxAlpha)
+            if (back_alpha >= back_maxAlpha)
             {
                 // All saved progress is erased when the screen finishes fading; the language choice
                 // (read above) is saved again.
@@ -130,9 +121,9 @@ public class end_game : MonoBehaviour {
                 final_buttons.SetActive(true);
             }
 
-            GetComponent<Image>().color = new Color(0, 0, 0, back_minAlpha_zxc);
-            message_you_dead.GetComponent<Text>().color = new Color(1, 1, 1, messdead_minAlpha_zxc);
-            message_end_game.GetComponent<Text>().color = new Color(1, 1, 1, messend_minAlpha_zxc);
+            GetComponent<Image>().color = new Color(0, 0, 0, back_alpha);
+            message_you_dead.GetComponent<Text>().color = new Color(1, 1, 1, messdead_alpha);
+            message_end_game.GetComponent<Text>().color = new Color(1, 1, 1, messend_alpha);
         }
         //вывод экрана победы
         if (game_win)
@@ -140,8 +131,7 @@ public class end_game : MonoBehaviour {
 
             pocket_ball.SetActive(false);
             //появление экрана
-            back_minAlphaZ = back_minAlphaZ + 0.2f * Time.deltaTime;
-            back_minAlpha_zxc = back_minAlphaZ;
+            back_alpha = back_alpha + 0.2f * Time.deltaTime;
 
             // Message text is black on the white win screen.
             message_rate.GetComponent<Text>().color = new Color(0, 0, 0, 1);
@@ -172,17 +162,15 @@ public class end_game : MonoBehaviour {
             }
 
             //появление текста 1
-            messdead_minAlphaZ = messdead_minAlphaZ + 0.7f * Time.deltaTime;
-            messdead_minAlpha_zxc = messdead_minAlphaZ;
+            messdead_alpha = messdead_alpha + 0.7f * Time.deltaTime;
 
-            if (back_minAlphaZ >= back_maxAlpha * 0.4f)
+            if (back_alpha >= back_maxAlpha * 0.4f)
             {
                 //появление текста 2
-                messend_minAlphaZ = messend_minAlphaZ + 0.5f * Time.deltaTime;
-                messend_minAlpha_zxc = messend_minAlphaZ;
+                messend_alpha = messend_alpha + 0.5f * Time.deltaTime;
             }
 
-            if (back_minAlphaZ >= back_maxAlpha)
+            if (back_alpha >= back_maxAlpha)
             {
                 PlayerPrefs.DeleteAll();
                 PlayerPrefs.SetFloat("language", language_nomber);
@@ -192,9 +180,9 @@ public class end_game : MonoBehaviour {
                 final_buttons.SetActive(true);
             }
 
-            GetComponent<Image>().color = new Color(1, 1, 1, back_minAlpha_zxc);
-            message_you_dead.GetComponent<Text>().color = new Color(0, 0, 0, messdead_minAlpha_zxc);
-            message_end_game.GetComponent<Text>().color = new Color(0, 0, 0, messend_minAlpha_zxc);
+            GetComponent<Image>().color = new Color(1, 1, 1, back_alpha);
+            message_you_dead.GetComponent<Text>().color = new Color(0, 0, 0, messdead_alpha);
+            message_end_game.GetComponent<Text>().color = new Color(0, 0, 0, messend_alpha);
         }
     }
 
