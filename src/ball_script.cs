@@ -122,19 +122,19 @@ public class ball_script : MonoBehaviour {
 			{
 				return_ball = true;
 				// The hit effect always uses z = 1, whatever the target's depth.
-				Vector3 Buldut_exep = new Vector3(mousePos.x, mousePos.y, 1);
+				Vector3 hit_effect_position = new Vector3(mousePos.x, mousePos.y, 1);
 				
 				// The sound and effect follow the ball type at landing time. button_onball cannot
 				// change the type mid-flight because it checks the move flags.
 				if(ball_killer == true)
 				{
-					Instantiate(kill_effect, Buldut_exep, transform.rotation);
+					Instantiate(kill_effect, hit_effect_position, transform.rotation);
 					gameObject.audio.clip = hit;
 					gameObject.audio.Play();
 				}
 				else
 				{
-					Instantiate(heal_effect, Buldut_exep , transform.rotation);
+					Instantiate(heal_effect, hit_effect_position , transform.rotation);
 					gameObject.audio.clip = heal;
 					gameObject.audio.Play();
 				}
