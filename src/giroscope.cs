@@ -12,7 +12,7 @@ public class giroscope : MonoBehaviour {
 	private float time_wave;
 	private float language_nomber; //язык
 	public int n; // индекс появившегося животного
-	private int s; //рандом покемонов
+	private int ball_drop_roll; //рандом покемонов
 	public static bool cat_active; //активировать животного
 	private bool menu_collection; //меню
 	public static bool poket_ball_spawn_active; //создавать покемонов
@@ -287,11 +287,11 @@ public class giroscope : MonoBehaviour {
 		if(cat_active == true){ 
 			timein -= Time.deltaTime;
 			time_wave -= Time.deltaTime;
-			// A ball drop happens only when a radar ping rolls s to exactly 7. Far pings roll 0..8
-			// (1 in 9), near ones 0..11 (1 in 12) and close ones 0..19 (1 in 20). After a drop, s
-			// is re-rolled to 0..99 and poket_ball_spawn_active is cleared, so only one ball drops
-			// per activation.
-			if (s == 7.0f & poket_ball_spawn_active == true) {
+			// A ball drop happens only when a radar ping rolls ball_drop_roll to exactly 7. Far
+			// pings roll 0..8 (1 in 9), near ones 0..11 (1 in 12) and close ones 0..19 (1 in 20).
+			// After a drop, the roll is redone to 0..99 and poket_ball_spawn_active is cleared, so
+			// only one ball drops per activation.
+			if (ball_drop_roll == 7 & poket_ball_spawn_active == true) {
 				if(hp_player >= 85){
 					// The integer Random.Range excludes its upper bound, so Random.Range(1,3)
 					// picks only index 1 or 2. Index 0 of pballs is never spawned from here.
@@ -299,17 +299,17 @@ public class giroscope : MonoBehaviour {
 				}else{
 					Instantiate(pballs[Random.Range(1,pballs.Length)], new Vector3(Random.Range(-2.3f, 2.3f),Random.Range(-2f, 3.3f),1f), Quaternion.Euler(0, 0, 0));
 				}
-				s = Random.Range(0,100);
+				ball_drop_roll = Random.Range(0,100);
 				poket_ball_spawn_active = false;
 			}
 //=========сигналы радара
 	if(time_wave <= 0 & timein >= 20){
-		GameObject part1 = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
-		part1.transform.parent = radar_line.transform;
-		part1.transform.localPosition = new Vector3(0f, 0.6f, 0f);
+		GameObject radar_pulse = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
+		radar_pulse.transform.parent = radar_line.transform;
+		radar_pulse.transform.localPosition = new Vector3(0f, 0.6f, 0f);
 		// This ping also resets the animal outcome flags, so the result text from the previous
 		// animal stops showing.
-		s =  Random.Range(0, 9);
+		ball_drop_roll = Random.Range(0, 9);
 		this.gameObject.audio.clip = ping;
 		this.gameObject.audio.Play();
 		cat_script.escape_end = false; // животное сбежало
@@ -325,10 +325,10 @@ public class giroscope : MonoBehaviour {
 			// Here time_wave has just been pushed forward by the far ping, so in the same frame
 			// this branch runs only if that push left it at zero or below.
 			if(time_wave <= 0 & timein >= 11 & time_wave <= 19){
-				GameObject part1 = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
-				part1.transform.parent = radar_line.transform;
-				part1.transform.localPosition = new Vector3(0f, 0.6f, 0f);
-				s =  Random.Range(0, 12);
+				GameObject radar_pulse = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
+				radar_pulse.transform.parent = radar_line.transform;
+				radar_pulse.transform.localPosition = new Vector3(0f, 0.6f, 0f);
+				ball_drop_roll = Random.Range(0, 12);
 				this.gameObject.audio.clip = ping;
 				this.gameObject.audio.Play();
 				message_off = true; // онлайн сообщения включены
@@ -342,10 +342,10 @@ public class giroscope : MonoBehaviour {
 				time_wave += 3f;
 			}
 			if(time_wave <= 0 & timein >= 1 & time_wave <= 10){
-				GameObject part1 = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
-				part1.transform.parent = radar_line.transform;
-				part1.transform.localPosition = new Vector3(0f, 0.6f, 0f);
-				s =  Random.Range(0, 20);
+				GameObject radar_pulse = (GameObject)Instantiate(radar_effect, new Vector3(0, 0, 0),  Quaternion.Euler (270, 0, 0));
+				radar_pulse.transform.parent = radar_line.transform;
+				radar_pulse.transform.localPosition = new Vector3(0f, 0.6f, 0f);
+				ball_drop_roll = Random.Range(0, 20);
 				this.gameObject.audio.clip = ping;
 				this.gameObject.audio.Play();
 				message_off = true; // онлайн сообщения включены
