@@ -185,8 +185,8 @@ public class cat_script : MonoBehaviour {
         {
             mydeath = true;
         }
-        // healed_time is static and only grows, so once any animal heals, later animals can no
-        // longer reach the healed state.
+        // healed_time is static and grows once healing starts, so the heal starts only once; the
+        // radar's far ping in giroscope sets it back to 0 before the next animal.
         if (HP >= startHP && healed_time <= 0)
         {
             myhealed = true;
@@ -306,15 +306,15 @@ public class cat_script : MonoBehaviour {
             attack = false;
             img_fon.enabled = false;
             img.enabled = false;
-            // death_time is static and never reset here, so it also keeps the battle music stopped
-            // once any animal has died.
+            // death_time is static and never reset here, so it also stops the battle music until
+            // the radar's far ping in giroscope sets it back to 0.
             death_time = death_time + Time.deltaTime;
             gameObject.transform.localRotation = Quaternion.Euler(0, 0, 90);
             // After 1.5 seconds of lying flat, spawn the explosion, lower infection, count the
             // kill and remove the animal.
             if (death_time >= 1.5f)
             {
-                 Object myexplosion = Instantiate(explosion,
+                 Instantiate(explosion,
                  gameObject.transform.localPosition, transform.rotation);
                 
                 giroscope.infected = giroscope.infected - dead_or_healed_infected;
