@@ -1,4 +1,4 @@
-// The start: plays the game's scene on the engine stand-in. It reads the player's actions from
+// Plays the game's scene on the engine stand-in. It reads the player's actions from
 // standard input, one a line, and after each prints what the screen shows.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, where they can break.
+// The rules that the game's actions rest on, where they can break.
 using System;
 using UnityEngine;
 using Xunit;

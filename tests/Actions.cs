@@ -1,10 +1,10 @@
-// One short test a job of ../shared/JOBS.md, played through the example's scene.
+// One short test for each of the game's actions, played through the example's scene.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Jobs : Play {
+public class Actions : Play {
 
 	static float[] Progress() {
 		return new float[] { giroscope.poketball_kill, giroscope.poketball_heal, giroscope.infected,
